@@ -27,7 +27,7 @@ public class ScoreManager : MonoBehaviour {
 		Destroy(other.gameObject);
 		if (other.tag == "Scoretrigger") 
 		{
-			score++;		
+			ScoreManager1.score++;
 		}
 	}
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine and UnityEngine.UI); it is not Unity. It holds only the
 // members that src/ calls, plus the little that a host (example/, tests/) needs to run the scripts:
-// Engine.Frame, Engine.scene, Input.held and Input.down, Application.levels and Application.build.
+// Engine.Frame, Engine.scene, Engine.Reset (tests), Input.held and Input.down, Application.levels and
+// Application.build.
 // No renderer, no gravity, no collision response.
 using System;
 using System.Collections.Generic;

@@ -57,12 +57,9 @@ public class BallMovement : MonoBehaviour {
 			anim.SetTrigger ("GameOver");
 		}
 
-			var side = Input.acceleration;
-
-
-				// Keeps only the sideways tilt, so tilting the device forward or back adds no
-				// force.
-				side = new Vector3(Input.acceleration.x,0,0);
+			// Keeps only the sideways tilt, so tilting the device forward or back adds no
+			// force.
+			var side = new Vector3(Input.acceleration.x,0,0);
 
 			GetComponent<Rigidbody>().AddForce(side * speed * Time.deltaTime);
 			
@@ -78,14 +75,11 @@ public class BallMovement : MonoBehaviour {
 			if(Input.GetKey("right"))
 				GetComponent<Rigidbody>().AddForce(Vector3.right * west);
 
-			Vector3 rotationVelocity = GetComponent<Rigidbody>().velocity;
-
 	}
 
 	public virtual void  Jump (){
-		bool yes = true;
 		// Jump pushes only while a Floor contact is recorded.
-		if (isGrounded == yes) {
+		if (isGrounded) {
 			GetComponent<Rigidbody>().AddForce(transform.up * 600);
 		}
 	}

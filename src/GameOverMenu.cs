@@ -16,8 +16,7 @@ public class GameOverMenu : MonoBehaviour {
 
 	// Update is called once per frame
 	public virtual void Update () {
-		bool yes = true;
-		if (Adlisto == yes) {
+		if (Adlisto) {
 			timerAd -= Time.deltaTime;
 			if (timerAd <= 0) {
 				Application.LoadLevel("Main Menu");

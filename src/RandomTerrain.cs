@@ -16,7 +16,7 @@ public class RandomTerrain : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		Vector3 spawnPosition = hoja.transform.position;
-		GameObject terrain = Instantiate (terrains [UnityEngine.Random.Range(0, terrains.Length)], spawnPosition, Quaternion.identity) as GameObject;
+		Instantiate (terrains [UnityEngine.Random.Range(0, terrains.Length)], spawnPosition, Quaternion.identity);
 		
 	}
 	
@@ -26,7 +26,7 @@ public class RandomTerrain : MonoBehaviour {
 	public virtual void GenerateTerrain()
 	{
 		Vector3 spawnPosition = hoja.transform.position;
-		GameObject terrain = Instantiate (terrains [UnityEngine.Random.Range(0, terrains.Length)], spawnPosition, Quaternion.identity) as GameObject;
+		Instantiate (terrains [UnityEngine.Random.Range(0, terrains.Length)], spawnPosition, Quaternion.identity);
 	}
 
 	/// <summary>

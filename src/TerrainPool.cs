@@ -40,7 +40,7 @@ public class TerrainPool:MonoBehaviour{
 	public virtual void GenerateTerrain()
 	{
 		Vector3 spawnPosition = hoja.transform.position;
-		GameObject terrain = Instantiate (terrains [UnityEngine.Random.Range(0, terrains.Length)], spawnPosition, Quaternion.identity) as GameObject;
+		Instantiate (terrains [UnityEngine.Random.Range(0, terrains.Length)], spawnPosition, Quaternion.identity);
 	}
 
 	public virtual void DeleteTerrain()

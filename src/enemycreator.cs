@@ -60,51 +60,51 @@ public class enemycreator : MonoBehaviour {
 		if(randomnumber== 0)
 		{	
 			Vector3 spawnPosition = hojazero.transform.position;
-			GameObject glitch = Instantiate (objetozero, spawnPosition, Quaternion.identity) as GameObject;
+			Instantiate (objetozero, spawnPosition, Quaternion.identity);
 		}
 		if(randomnumber == 1)
 		{
 			
 			Vector3 spawnPosition = hojaone.transform.position;
-			GameObject glitch = Instantiate (objetoone, spawnPosition, Quaternion.identity) as GameObject;
+			Instantiate (objetoone, spawnPosition, Quaternion.identity);
 			
 		}
 		if(randomnumber == 2)
 		{
 			
 			Vector3 spawnPosition = hojatwo.transform.position;
-			GameObject glitch = Instantiate (objetotwo, spawnPosition, Quaternion.identity) as GameObject;
+			Instantiate (objetotwo, spawnPosition, Quaternion.identity);
 			
 		}
 		if(randomnumber == 3)
 		{
 			Vector3 spawnPosition = hojatree.transform.position;
-			GameObject glitch = Instantiate (objetotree, spawnPosition, Quaternion.identity) as GameObject;
+			Instantiate (objetotree, spawnPosition, Quaternion.identity);
 		}
 		if(randomnumber == 4)
 		{
 			Vector3 spawnPosition = hojafour.transform.position;
-			GameObject glitch = Instantiate (objetofour, spawnPosition, Quaternion.identity) as GameObject;
+			Instantiate (objetofour, spawnPosition, Quaternion.identity);
 		}
 		if(randomnumber == 5)
 		{
 			Vector3 spawnPosition = hojafive.transform.position;
-			GameObject glitch = Instantiate (objetofive, spawnPosition, Quaternion.identity) as GameObject;
+			Instantiate (objetofive, spawnPosition, Quaternion.identity);
 		}
 		if(randomnumber == 6)
 		{
 			Vector3 spawnPosition = hojasix.transform.position;
-			GameObject glitch = Instantiate (objetosix, spawnPosition, Quaternion.identity) as GameObject;
+			Instantiate (objetosix, spawnPosition, Quaternion.identity);
 		}
 		if(randomnumber == 7)
 		{
 			Vector3 spawnPosition = hojaseven.transform.position;
-			GameObject glitch = Instantiate (objetoseven, spawnPosition, Quaternion.identity) as GameObject;
+			Instantiate (objetoseven, spawnPosition, Quaternion.identity);
 		}
 		if(randomnumber == 8)
 		{
 			Vector3 spawnPosition = hojaeight.transform.position;
-			GameObject glitch = Instantiate (objetoeight, spawnPosition, Quaternion.identity) as GameObject;
+			Instantiate (objetoeight, spawnPosition, Quaternion.identity);
 		}
 	}
 }

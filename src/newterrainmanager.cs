@@ -28,7 +28,7 @@ public class newterrainmanager : MonoBehaviour {
 	{
 		Vector3 spawnPosition = hoja.transform.position;
 		// terrains must not be empty, or the index fails.
-		GameObject terrain = Instantiate (terrains [UnityEngine.Random.Range(0, terrains.Length)], spawnPosition, Quaternion.identity) as GameObject;
+		Instantiate (terrains [UnityEngine.Random.Range(0, terrains.Length)], spawnPosition, Quaternion.identity);
 		
 	}
 	public virtual void OnTriggerEnter(Collider other){

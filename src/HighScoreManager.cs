@@ -8,7 +8,7 @@ public class HighScoreManager : MonoBehaviour {
 	}
 
 	public virtual void Awake() 
-	{text = (Text)GetComponent (typeof(Text));
+	{text = GetComponent<Text>();
 	}
 
 	// Update is called once per frame

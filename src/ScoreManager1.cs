@@ -14,7 +14,7 @@ public class ScoreManager1: MonoBehaviour{
 
 	public virtual void Awake()
 	{
-		text = (Text)GetComponent(typeof(Text));
+		text = GetComponent<Text>();
 		// Resets the static score each time a scene with this component loads.
 		score = 0;
 	}

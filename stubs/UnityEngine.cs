@@ -65,7 +65,6 @@ namespace UnityEngine {
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.components.Find(type.IsInstanceOfType); }
 	}
 
 	public class MonoBehaviour : Component { }

@@ -6,12 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Every method has an empty body, so calling one changes nothing.
 /// </summary>
-[System.Serializable]
 public class Gamemanager : MonoBehaviour {
 
-	public Gamemanager () 
-	{
-	}
 	public virtual void Start () {
 	
 	}

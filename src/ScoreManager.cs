@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-[System.Serializable]
 public class ScoreManager : MonoBehaviour {
 	
 	public bool script;

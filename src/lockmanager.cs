@@ -5,11 +5,6 @@ public class lockmanager : MonoBehaviour {
 
 
 	// Use this for initialization
-	public lockmanager()
-	{
-
-	}
-
 	public virtual void Start () 
 	{
 		// A flag of 1 hides that level's lock overlay. A missing key reads as 0, so the level

@@ -5,9 +5,6 @@ using UnityEngine;
 /// breaks the matching button.
 /// </summary>
 public class menumanager : MonoBehaviour {
-	public menumanager()
-	{
-	}
 	
 	
 	

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 public class splashscreenmanager : MonoBehaviour {
-	public splashscreenmanager(){
-	}
 	
 	// Use this for initialization
 	public virtual void Start () {
